@@ -88,9 +88,7 @@ public class JobTests
     [Fact]
     public void RideDrivesTheChosenBikeWithTheCameraBehind()
     {
-        Launch.Fresh();
-        Launch.ToGarage();
-        Launch.Ride();
+        Launch.Riding();
         GameObject bike = GameObject.FindGameObjectWithTag("Player");
         Assert.Equal("MotorBikeBlack(Clone)", bike.name);
 
@@ -116,15 +114,17 @@ public class JobTests
     [Fact]
     public void TrackStartsFlatAndIsRecycledAheadUpToTheFinish()
     {
-        Launch.Fresh();
-        Launch.ToGarage();
-        Launch.Ride();
+        Launch.Riding();
         var pieces = Engine.sceneObjects.Where(o => o.tag == "Track").ToList();
         Assert.Equal(13, pieces.Count);
         Assert.All(pieces.Where(p => p.transform.position.x <= 6f), p => Assert.Equal("Track02(Clone)", p.name));
 
-        for (int i = 0; i < 1340; i++) Launch.Run("drag Player 1.5 0", "frames 1");
-        Assert.True(Launch.X("Player") > 2000f);
+        var pickups = new System.Collections.Generic.HashSet<float>();
+        Launch.DriveTo(2010f, () =>
+        {
+            foreach (GameObject o in Engine.sceneObjects.Where(o => o.tag == "SandTime")) pickups.Add(o.transform.position.x);
+        });
+        Assert.Equal(Enumerable.Range(1, 19).Select(k => 100f * k + 0.75f), pickups.OrderBy(x => x));
         Assert.Contains(Engine.sceneObjects, o => o.tag == "Finish" && o.transform.position.x == 2003f);
         Assert.DoesNotContain(Engine.sceneObjects, o => o.tag == "Track" && o.transform.position.x > 1996f);
         Assert.All(Engine.sceneObjects.Where(o => o.tag == "BG"), bg => Assert.True(bg.transform.position.x > 1990f));
@@ -133,9 +133,7 @@ public class JobTests
     [Fact]
     public void RidingPaysPerTenUnitsAndCheckpointsPayAndRefill()
     {
-        Launch.Fresh();
-        Launch.ToGarage();
-        Launch.Ride();
+        Launch.Riding();
         Launch.Run("press RightArrow", "frames 250");
         Assert.Equal((int)(Launch.X("Player") / 10f) * 1000, Player.money);
         Assert.NotNull(GameObject.FindGameObjectWithTag("SandTime"));
@@ -147,17 +145,15 @@ public class JobTests
     }
 
     [Fact]
-    public void GroundHitEndsTheRunWithResultsAndTheScoreSent()
+    public async System.Threading.Tasks.Task GroundHitEndsTheRunWithResultsAndTheScoreSent()
     {
-        Launch.Fresh();
-        Launch.ToGarage("Bo Ek");
-        Launch.Ride();
+        Launch.Riding("Bo Ek");
         Launch.Run("press RightArrow", "frames 100", "touch Player Track", "frames 100");
         Assert.True(Launch.Drawn("PLAYER  DEAD!"));
         Launch.Run("frames 101");
         Assert.True(Launch.Drawn("GAME  OVER"));
         Assert.True(Launch.Drawn("TAP TO RESTART"));
-        string rows = new HttpClient().GetStringAsync(Launch.leaderboard + "x/pipe/0/100").Result;
+        string rows = await new HttpClient().GetStringAsync(Launch.leaderboard + "x/pipe/0/100");
         Assert.Contains(GameNameSettings.uniqueUsernameR + "|", rows);
 
         Launch.Run("tap 640 660", "frames 3");
@@ -167,9 +163,7 @@ public class JobTests
     [Fact]
     public void EscapeInARideAsksToQuit()
     {
-        Launch.Fresh();
-        Launch.ToGarage();
-        Launch.Ride();
+        Launch.Riding();
         string sent = Launch.Run("press Escape", "frames 2", "release Escape");
         Assert.Contains("Upload successful", sent);
         Assert.True(Launch.Drawn("REALLY QUIT?"));
@@ -183,21 +177,32 @@ public class JobTests
     }
 
     [Fact]
-    public void HighScoreTableListsTheTopWithMedalsAndMarksYourRow()
+    public async System.Threading.Tasks.Task HighScoreTableListsTheTopWithMedalsAndMarksYourRow()
     {
-        Launch.Fresh();
-        Launch.ToGarage("Cy Dee");
-        HttpClient http = new HttpClient();
-        http.GetStringAsync(Launch.leaderboard + "k/add/Top+Gun%3Dzz1/12345/61001").Wait();
-        Launch.Run("click GameMenu.OnlineHighScore", "frames 3");
-        Assert.StartsWith("1. Top Gun: 123.45 m - 1:01:001 - GOLD", GameObject.Find("Rank1").GetComponent<UnityEngine.UI.Text>().text);
-        Assert.Equal("Cy Dee you're not in TOP 100 list.", Launch.Text("notInTOP"));
+        string board = "http://localhost:" + Launch.FreePort() + "/";
+        LeaderboardServer.Start(board);
+        System.Environment.SetEnvironmentVariable("LEADERBOARD_URL", board);
+        try
+        {
+            Launch.Fresh();
+            Launch.ToGarage("Cy Dee");
+            HttpClient http = new HttpClient();
+            await http.GetStringAsync(board + "k/add/Top+Gun%3Dzz1/12345/61001");
+            await http.GetStringAsync(board + "k/add/Low%3Dzz2/1/1");
+            Launch.Run("click GameMenu.OnlineHighScore", "frames 3");
+            Assert.Equal("1. Top Gun: 123.45 m - 1:01:001 - GOLD", GameObject.Find("Rank1").GetComponent<UnityEngine.UI.Text>().text);
+            Assert.Equal("Cy Dee you're not in TOP 100 list.", Launch.Text("notInTOP"));
 
-        http.GetStringAsync(Launch.leaderboard + "k/add/" + GameNameSettings.uniqueUsernameR + "/12344/1000").Wait();
-        Launch.Run("frames 1500");
-        Assert.Equal("2. <COLOR=RED>< Cy Dee >: </COLOR>123.44 m - 0:01:000 - SILVER",
-            GameObject.Find("Rank2").GetComponent<UnityEngine.UI.Text>().text);
-        Assert.Equal("", Launch.Text("notInTOP"));
+            await http.GetStringAsync(board + "k/add/" + GameNameSettings.uniqueUsernameR + "/12344/1000");
+            Launch.Run("frames 1500");
+            Assert.Equal("2. <COLOR=RED>< Cy Dee >: </COLOR>123.44 m - 0:01:000 - SILVER",
+                GameObject.Find("Rank2").GetComponent<UnityEngine.UI.Text>().text);
+            Assert.Equal("", Launch.Text("notInTOP"));
+        }
+        finally
+        {
+            System.Environment.SetEnvironmentVariable("LEADERBOARD_URL", Launch.leaderboard);
+        }
     }
 
     [Fact]

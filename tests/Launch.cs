@@ -75,11 +75,29 @@ static class Launch
     public static void ToGarage(string name = "Ann Lee") =>
         Run("type userName " + name, "click GameNameSettings.Save", "click GameMenu.MainMenuVehicle", "frames 1");
 
+    /// <summary>A first launch, a saved name, the garage, then a ride.</summary>
+    public static void Riding(string name = "Ann Lee")
+    {
+        Fresh();
+        ToGarage(name);
+        Ride();
+    }
+
     /// <summary>From the garage into a ride, answering NO to the rewarded-video prompt when it is asked.</summary>
     public static void Ride()
     {
         Run("click GameMenu.GamePlay", "frames 1");
         if (Time.timeScale == 0f) Run("tap 700 450", "frames 1");
+    }
+
+    /// <summary>Moves the bike ahead in steps shorter than a track piece, a frame each, as a ride would.</summary>
+    public static void DriveTo(float x, Action eachFrame = null)
+    {
+        while (X("Player") < x)
+        {
+            Run("drag Player 1.5 0", "frames 1");
+            eachFrame?.Invoke();
+        }
     }
 
     public static string Text(string name) => GameObject.Find(name).GetComponent<UnityEngine.UI.InputField>().text;
