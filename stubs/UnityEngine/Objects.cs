@@ -10,9 +10,7 @@ namespace UnityEngine
 {
     public class Object
     {
-        string objectName;
-
-        public virtual string name { get => objectName; set => objectName = value; }
+        public string name;
 
         /// <summary>Takes effect at the end of the frame, as in the engine.</summary>
         public static void Destroy(Object obj)
@@ -86,7 +84,6 @@ namespace UnityEngine
         public GameObject gameObject { get; internal set; }
         public Transform transform => gameObject.transform;
         public string tag => gameObject.tag;
-        public override string name { get => gameObject.name; set => gameObject.name = value; }
 
         public T GetComponent<T>() => gameObject.GetComponent<T>();
         public T[] GetComponents<T>() => gameObject.components.OfType<T>().ToArray();

@@ -24,7 +24,7 @@ namespace UnityEngine
 
     public class Collision2D
     {
-        public Collision2D(Transform transform) { this.transform = transform; }
+        internal Collision2D(Transform transform) { this.transform = transform; }
 
         public Transform transform { get; }
     }

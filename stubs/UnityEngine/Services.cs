@@ -87,8 +87,6 @@ namespace UnityEngine
             Values.ints.ContainsKey(key) || Values.floats.ContainsKey(key) || Values.strings.ContainsKey(key);
 
         public static void Save() => File.WriteAllText(FilePath, JsonSerializer.Serialize(Values));
-
-        public static void DeleteAll() => store = new Store();
     }
 
     /// <summary>A real HTTP GET, done when made.</summary>
