@@ -136,14 +136,8 @@ namespace UnityEngine
         /// <summary>Calls the message method by name, private or public; an exception is logged, as in the engine.</summary>
         internal static void Send(MonoBehaviour target, string message, params object[] args)
         {
-            MethodInfo method = target.GetType().GetMethod(message,
-                BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null,
-                args.Select(a => a.GetType()).ToArray(), null);
-            if (method == null)
-            {
-                method = target.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-                if (method == null || method.GetParameters().Length != args.Length) return;
-            }
+            MethodInfo method = target.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            if (method == null || method.GetParameters().Length != args.Length) return;
             try
             {
                 method.Invoke(target, args);
