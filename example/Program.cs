@@ -26,14 +26,17 @@ public static class Host
     }
 
     /// <summary>Carries out one command and gives back what it printed.</summary>
-    public static string Run(string line)
+    public static string Run(string line) => Capture(() => Execute(line));
+
+    /// <summary>Gives back what the action printed.</summary>
+    public static string Capture(Action action)
     {
         TextWriter console = Console.Out;
         StringWriter output = new StringWriter();
         Console.SetOut(output);
         try
         {
-            Execute(line);
+            action();
         }
         finally
         {

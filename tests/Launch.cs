@@ -55,17 +55,7 @@ static class Launch
             if (!field.IsInitOnly) field.SetValue(null, value);
             else value?.GetType().GetMethod("Clear", Type.EmptyTypes)?.Invoke(value, null);
         }
-        return Capture(Host.Start);
-    }
-
-    public static string Capture(Action action)
-    {
-        TextWriter console = Console.Out;
-        StringWriter output = new StringWriter();
-        Console.SetOut(output);
-        try { action(); }
-        finally { Console.SetOut(console); }
-        return output.ToString();
+        return Host.Capture(Host.Start);
     }
 
     /// <summary>Runs the commands in order and gives back all they printed.</summary>
