@@ -112,15 +112,15 @@ void OnTriggerEnter2D(Collider2D collider)
 		    Finish();
 		  }
 			
-		// Destroys the first object tagged Track found, not necessarily the one that collided.
-		Destroy(GameObject.FindGameObjectWithTag("Track"));
+		// The passed piece is replaced by the one generated ahead.
+		Destroy(collider.gameObject);
 	}
 		
-	// Time pickups are destroyed, not recycled; everything else that isn't SandTime is moved
-	// forward.
-	if(collider.tag == "SandTime")
+	// Time pickups are destroyed, not recycled; everything else that is neither Track nor
+	// SandTime is moved forward.
+	else if(collider.tag == "SandTime")
 	{
-	  Destroy(GameObject.FindGameObjectWithTag("SandTime"));	
+	  Destroy(collider.gameObject);	
 	}else
 		
 	collider.transform.position = pos;

@@ -168,10 +168,9 @@ public class Player : MonoBehaviour {
 			playerpos = 2000;
 		}
 
-		// Pays 1000 once per 10-unit mark, only in a physics step where the truncated position
-		// equals exactly 10*i. A step that jumps over the mark pays nothing, and i stays put until
-		// a later step lands on it.
-		if ((int)playerpos == (10*i) && !mony) {
+		// Pays 1000 once per 10-unit mark, in the first physics step where the truncated position
+		// reaches 10*i. A step that jumps over the mark pays it there.
+		if ((int)playerpos >= (10*i) && !mony) {
 
 			mony = true;
 			money += 1000;
@@ -232,14 +231,10 @@ public class Player : MonoBehaviour {
 			GameVehicleSettings.systembinaryencode = System.Convert.ToString (money, 2);
 			ZPlayerPrefs.SetString ("Systembinaryencode", GameVehicleSettings.systembinaryencode);
 
-			// The score is set only here, when the position reached 2000. Finishing below 2000
-			// keeps the previous playerposf and score.
-			if (playerpos >=2000f){
-				playerpos = 2000;
-				playerposf = playerpos;
-				score = playerpos * 100f;
-
-			}
+			// The finish scores the whole track, 2000, even when the gate is met a little before it.
+			playerpos = 2000;
+			playerposf = playerpos;
+			score = playerpos * 100f;
 				
 			if (playerposf > highscore) {
 				highscore = playerposf;
@@ -641,8 +636,9 @@ public class Player : MonoBehaviour {
 
 			if(GUI.Button(new Rect((float)(300 + 100 + 300), (float)(610-5), 180f, 100f),"<COLOR=RED><SIZE=83>NO</SIZE></COLOR>")){
 				// Going back after the quit prompt restores the earlier pause state. While the
-				// first-start pause is still on, time stays stopped.
-				if (firstTime) {
+				// first-start pause is still on, time stays stopped; a finish also sets firstTime,
+				// and its screens need time to run.
+				if (firstTime && !finish) {
 					Time.timeScale = 0;
 
 				} else {

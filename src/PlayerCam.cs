@@ -150,8 +150,7 @@ public class PlayerCam : MonoBehaviour
             NOS.fillAmount = nosTime;
             if (GameVehicleSettings.nosOn <= 0)
 			{
-				nosOff = false;
-				nitrousOxide.Stop();
+				NosOff();
 			}
 		}
 		if (!Player.dead && !Player.finish)
@@ -313,7 +312,7 @@ public class PlayerCam : MonoBehaviour
 			motorBikeIdle.Play();
 			}
 		}
-		if(!Player.quit && soundOff)
+		if(!Player.quit && !Player.finish && soundOff)
 			soundOff=false;	
     }
 

@@ -4,6 +4,7 @@ public class SandTime : MonoBehaviour
 {
 	public static bool stageComplete;
 	public static int stageMoney;
+	bool collected;
 
 	    void FixedUpdate()
     {
@@ -11,11 +12,13 @@ public class SandTime : MonoBehaviour
     }
 	void OnTriggerEnter2D(Collider2D collider)
 	{
-		// A dead rider collects no refill or reward.
-		if (Player.dead)
+		// A dead rider collects no refill or reward, and the bike's other colliders entering
+		// before the destroy takes effect collect nothing more.
+		if (Player.dead || collected)
 		{
 			return;
 		}
+		collected=true;
 		stageComplete=true;
 		PlayerCam.nosUP=true;
 		PlayerCam.time=1;
@@ -35,8 +38,7 @@ public class SandTime : MonoBehaviour
 			GameVehicleSettings.nosOn=MotorBikeRed.nosOnRed;
 		if(GameVehicleSettings.bikeType==4)
 			GameVehicleSettings.nosOn=MotorBikePurple.nosOnPurple;
-		// This removes the first object found with the SandTime tag, which need not be this one.
-		Destroy(GameObject.FindGameObjectWithTag("SandTime"));
+		Destroy(gameObject);
 	}
 	
 }

@@ -8,6 +8,12 @@ public class TouchGroundFW : MonoBehaviour {
 	*/
 
 	public static bool touchDownFW;
+
+	private void Start () {
+		// Static fields outlive scene loads, so each Start treats the front wheel as grounded
+		// again.
+		touchDownFW = true;
+	}
 	
 	/// <summary>
 	/// Entering Track sets the shared static flag, BG clears it, other tags leave it; leaving a

@@ -119,6 +119,11 @@ public class JobTests
         Assert.Equal(13, pieces.Count);
         Assert.All(pieces.Where(p => p.transform.position.x <= 6f), p => Assert.Equal("Track02(Clone)", p.name));
 
+        // A 3-unit step takes the looper past two pieces at once: each is replaced, none is left twice.
+        Launch.Run("drag Player 8 0", "frames 2", "drag Player 3 0", "frames 2");
+        pieces = Engine.sceneObjects.Where(o => o.tag == "Track").ToList();
+        Assert.Equal(Enumerable.Range(1, 13).Select(k => 2f * k), pieces.Select(p => p.transform.position.x).OrderBy(x => x));
+
         var pickups = new System.Collections.Generic.HashSet<float>();
         Launch.DriveTo(2010f, () =>
         {
@@ -138,7 +143,8 @@ public class JobTests
         Assert.Equal((int)(Launch.X("Player") / 10f) * 1000, Player.money);
         Assert.NotNull(GameObject.FindGameObjectWithTag("SandTime"));
         PlayerCam.time = 0.5f;
-        Launch.Run("touch Player SandTime", "frames 1");
+        Launch.Run("touch Player SandTime", "touch FrontWheel SandTime", "frames 1");
+        Assert.Equal(1, Player.stageCount);
         Assert.True(Launch.Drawn("STAGE  1  COMPLETE"));
         Assert.True(Launch.Drawn("10000 $"));
         Assert.Equal(1f - 0.02f * 0.02f, PlayerCam.time, 4);

@@ -114,18 +114,21 @@ public class RuleTests
         Assert.Contains("NOS fill: 0.500", output);
         Assert.Contains("playing: nitrousOxide", output);
         Assert.DoesNotContain("playing: nitrousOxide", Launch.Run("frames 26", "show"));
+        Assert.Equal(50, GameVehicleSettings.forwardSpeed);
         Launch.Run("release N", "frames 1");
         Assert.Equal(50, GameVehicleSettings.forwardSpeed);
     }
 
     [Fact]
-    public void MoneyIsPaidOnlyWhenAStepLandsOnAMark()
+    public void MoneyIsPaidOnceForEachMarkEvenWhenAStepJumpsIt()
     {
         Launch.Riding();
         Launch.Run("drag Player 10.5 0", "frames 1");
         Assert.Equal(1000, Player.money);
         Launch.Run("drag Player 15 0", "frames 10");
-        Assert.Equal(1000, Player.money);
+        Assert.Equal(2000, Player.money);
+        Launch.Run("drag Player 5 0", "frames 10");
+        Assert.Equal(3000, Player.money);
     }
 
     [Fact]
@@ -149,22 +152,23 @@ public class RuleTests
     }
 
     [Fact]
-    public void FinishPaysAndScoresOnlyAtTheEnd()
+    public async System.Threading.Tasks.Task FinishPaysAndScoresTheWholeTrackAndGoesOnAfterNo()
     {
-        Launch.Riding();
-        Launch.DriveTo(1985f);
+        Launch.Riding("Eve Go");
+        Launch.DriveTo(1999f);
         int money = Player.money;
         Launch.Run("touch Player Finish", "frames 1");
         Assert.Equal(money + 250000, Player.money);
         Assert.True(Launch.Drawn("CONGRATULATIONS!"));
-        Assert.Equal(0f, ZPlayerPrefs.GetFloat("HighScore"));
-
-        Launch.Run("frames 460", "tap 640 300", "frames 2");
-        Launch.DriveTo(2001f);
-        Launch.Run("touch Player Finish", "frames 410");
         Assert.Equal(2000f, ZPlayerPrefs.GetFloat("HighScore"));
+        string rows = await new HttpClient().GetStringAsync(Launch.leaderboard + "x/pipe/0/100");
+        Assert.Contains(GameNameSettings.uniqueUsernameR + "|200000|", rows);
+
+        Launch.Run("press Escape", "frames 1", "release Escape", "tap 790 650", "frames 460");
+        Assert.Equal(1f, Time.timeScale);
         Assert.True(Launch.Drawn("THE  END"));
         Assert.True(Launch.Drawn("NEW HIGH SCORE: 2000.00 METERS"));
+        Assert.True(Launch.Drawn("TAP TO RESTART"));
     }
 
     [Fact]
@@ -184,10 +188,16 @@ public class RuleTests
         Launch.Riding();
         Launch.Run("press RightArrow", "frames 250");
         int money = Player.money;
-        Launch.Run("touch Player SandTime", "touch Player SandTime");
-        Assert.Equal(money + 10000 + 20000, Player.money);
+        Launch.Run("touch Player SandTime");
+        Assert.Equal(money + 10000, Player.money);
+        Launch.Run("frames 1");
+        Launch.DriveTo(190f);
+        money = Player.money;
+        Launch.Run("touch Player SandTime");
+        Assert.Equal(money + 20000, Player.money);
         Assert.Equal(2, Player.stageCount);
 
+        Launch.DriveTo(290f);
         money = Player.money;
         Launch.Run("touch Player Track", "touch Player SandTime");
         Assert.Equal(money, Player.money);
