@@ -24,10 +24,10 @@ public class SuspensionOrange : MonoBehaviour {
 	private JointMotor2D jointMotor;
 
 	/// <summary>
-	/// ne and nene mark that this script set a forward or reverse motor, so each release block
+	/// The flags mark that this script set a forward or reverse motor, so each release block
 	/// zeroes it once and never cancels the other direction.
 	/// </summary>
-	private bool ne = false, nene = false;
+	private bool forwardMotorSet = false, reverseMotorSet = false;
 
 	// Physic 2D joint to wheel joints
 	private float dampRatioFW = 0.7f, angleFW = 120f;
@@ -69,7 +69,7 @@ public class SuspensionOrange : MonoBehaviour {
 		//  Press Arrow Key Right or Camera Touch
 		if (Input.GetKey (KeyCode.RightArrow) || PlayerCam.gasOnButton) {
 
-			ne = true;
+			forwardMotorSet = true;
 			// Latches the shared gas flag, so the release check below stays false until the
 			// GetKeyUp block clears it.
 			PlayerCam.gasOnButton = true;
@@ -87,9 +87,9 @@ public class SuspensionOrange : MonoBehaviour {
 		//  Or on Key Up Right Arrow or physical buttons ups
 		if ( Input.GetKeyUp (KeyCode.RightArrow) || !PlayerCam.gasOnButton ) {
 
-			if ( ne ) {
+			if ( forwardMotorSet ) {
 				
-				ne = false;
+				forwardMotorSet = false;
 				PlayerCam.gasOnButton = false;
 				// So not pressed, nullify motor for joint
 				jointMotor.motorSpeed = 0f;
@@ -101,10 +101,10 @@ public class SuspensionOrange : MonoBehaviour {
 		//  Press Arrow Key Left
 		if ( Input.GetKey (KeyCode.LeftArrow) || PlayerCam.brakeOnButton ) {
 			
-			// Left input only drives when reverse is set; otherwise nene stays false and nothing
-			// is released.
+			// Left input only drives when reverse is set; otherwise reverseMotorSet stays false and
+			// nothing is released.
 			if ( MotorBikeMovement.reverse ) {
-				nene = true;
+				reverseMotorSet = true;
 				PlayerCam.brakeOnButton = true;
 				speed = GameVehicleSettings.forwardSpeed * 12;
 				// Reverse spins opposite to forward's negative speed; torque equals speed, e.g.
@@ -118,9 +118,9 @@ public class SuspensionOrange : MonoBehaviour {
 		//  Or on Key Up Arrow Left
 		if ( Input.GetKeyUp (KeyCode.LeftArrow) || !PlayerCam.brakeOnButton ) {
 
-			if (nene) {
+			if (reverseMotorSet) {
 				
-				nene = false;
+				reverseMotorSet = false;
 				PlayerCam.brakeOnButton = false;
 				jointMotor.motorSpeed = 0f;
 				jointMotor.maxMotorTorque = 0f;
