@@ -16,14 +16,14 @@ public class Player : MonoBehaviour {
 	void Start () {
 
 		Instance = this;
-		i = 1;
+		mark = 1;
 
 		money = ZPlayerPrefs.GetInt ("Money",money, true);
 
 		touchground = false;
 		dead = false;
 		finish = false;
-		rewvid = false;
+		videoAnswered = false;
 
 
 		raceTime = 0;
@@ -36,7 +36,7 @@ public class Player : MonoBehaviour {
 
 
 		if (AdsScript01.rvideo == "yes") {
-			rewvid = true; // NOT DELETE
+			videoAnswered = true; // NOT DELETE
 		}
 
 
@@ -72,9 +72,9 @@ public class Player : MonoBehaviour {
 		ZPlayerPrefs.Save();
 		combDistance = ZPlayerPrefs.GetFloat ("CombDistance",combDistance, true);
 
-		// a guards the combined-distance update so it runs once per run, whether the run ends by
-		// finish, death or quit.
-		a = 0;
+		// distanceAdded guards the combined-distance update so it runs once per run, whether the run
+		// ends by finish, death or quit.
+		distanceAdded = 0;
 		// FIRST TIME SCRIPT
 		if (firstTime) {
 			// firstTime pauses the game at scene start. The rewarded-video prompt in OnGUI needs
@@ -134,7 +134,7 @@ public class Player : MonoBehaviour {
 			if (!dead && !finish) {
 				EscScore ();
 			}
-			if (!rewvid) {
+			if (!videoAnswered) {
 				StartApp.StartAppWrapper.loadAd (StartApp.StartAppWrapper.AdMode.FULLPAGE);
 			}
 			Time.timeScale = 0;
@@ -169,20 +169,20 @@ public class Player : MonoBehaviour {
 		}
 
 		// Pays 1000 once per 10-unit mark, in the first physics step where the truncated position
-		// reaches 10*i. A step that jumps over the mark pays it there.
-		if ((int)playerpos >= (10*i) && !mony) {
+		// reaches 10*mark. A step that jumps over the mark pays it there.
+		if ((int)playerpos >= (10*mark) && !markPaid) {
 
-			mony = true;
+			markPaid = true;
 			money += 1000;
 
 		}
 
 		// Moving past the mark after it paid arms the next one. Example: paid at 10, then x
-		// reaches 11, so i becomes 2 and the next payout is at 20.
-		if ((int)playerpos > (10*i) && mony) {
+		// reaches 11, so mark becomes 2 and the next payout is at 20.
+		if ((int)playerpos > (10*mark) && markPaid) {
 		
-			i++;
-			mony = false;
+			mark++;
+			markPaid = false;
 		}
 	}
 
@@ -241,11 +241,11 @@ public class Player : MonoBehaviour {
 				ZPlayerPrefs.SetFloat ("HighScore", highscore);
 			}
 
-			if (a == 0) {
+			if (distanceAdded == 0) {
 				combDistance = combDistance + playerposf;
 				avDistance = combDistance / gamesPlayed;			
 				ZPlayerPrefs.SetFloat ("CombDistance",combDistance);
-				a = 1;
+				distanceAdded = 1;
 			}
 			ZPlayerPrefs.Save();
 
@@ -307,11 +307,11 @@ public class Player : MonoBehaviour {
 			ZPlayerPrefs.SetFloat ("HighScore", highscore);
 		}
 
-		if (a == 0) {
+		if (distanceAdded == 0) {
 			combDistance = combDistance + playerposf;
 			avDistance = combDistance / gamesPlayed;			
 			ZPlayerPrefs.SetFloat ("CombDistance",combDistance);
-			a = 1;
+			distanceAdded = 1;
 		}
 
 		ZPlayerPrefs.Save();
@@ -325,8 +325,8 @@ public class Player : MonoBehaviour {
 	}
 
 	public static int money;
-	bool mony;	
-	int i;
+	bool markPaid;	
+	int mark;
 
 	public static bool dead;
 	public static bool touchground;
@@ -352,10 +352,10 @@ public class Player : MonoBehaviour {
 	float combDistance;
 	float avDistance;
 	int gamesPlayed;
-	int a;
+	int distanceAdded;
 
 	public static int adCount;
-	bool rewvid;
+	bool videoAnswered;
 	private string systemstatloaded;
 
 	/// <summary>
@@ -381,7 +381,7 @@ public class Player : MonoBehaviour {
 
 		// AD VIDEO:
 
-		if (!rewvid && !dead && Time.timeScale == 0 && !quit) {
+		if (!videoAnswered && !dead && Time.timeScale == 0 && !quit) {
 			
 			GUI.Box (new Rect (240f, 220f, 800f, 300f), string.Empty);
 
@@ -392,14 +392,14 @@ public class Player : MonoBehaviour {
 				Time.timeScale = 1;
 				StartApp.StartAppWrapper.showAd();
 				StartApp.StartAppWrapper.loadAd (StartApp.StartAppWrapper.AdMode.FULLPAGE);
-				rewvid = true;
+				videoAnswered = true;
 				firstTime = false;
 			}
 
 			if(GUI.Button(new Rect((float)660, (float)(430-5), 175f, 100f),"<COLOR=BLUE><SIZE=83>NO</SIZE></COLOR>")){
 				Time.timeScale = 1;
 				StartApp.StartAppWrapper.loadAd (StartApp.StartAppWrapper.AdMode.FULLPAGE);
-				rewvid = true;
+				videoAnswered = true;
 				firstTime = false;
 			}
 		}
