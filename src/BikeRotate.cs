@@ -12,19 +12,19 @@ public class BikeRotate : MonoBehaviour {
 			GameObject wheel = GameObject.Find("Up");
 			// Lift scales with speed and falls as handling rises: speed 11, handling 30 gives 11 *
 			// 20/10 = 22.
-			wheel.GetComponent<Rigidbody2D>().AddForce(Vector2.up * GameVehicleSettings.forwardSpeed * ((50f - GameVehicleSettings.handling) / (float)(GameVehicleSettings.forwardSpeed - 1)));
+			wheel.GetComponent<Rigidbody2D>().AddForce(Vector2.up * GameVehicleSettings.forwardSpeed * ((50f - GameVehicleSettings.handling) / (GameVehicleSettings.forwardSpeed - 1)));
 		}
 		
 		if((MotorBikeMovement.brake || MotorBikeMovement.reverse) && TouchGroundFW.touchDownFW)
 		{
 			GameObject wheel = GameObject.Find("Down");
-			wheel.GetComponent<Rigidbody2D>().AddForce(-Vector2.up * GameVehicleSettings.forwardSpeed * ((85f - GameVehicleSettings.handling) / 2 / (float)(GameVehicleSettings.forwardSpeed + 1)));
+			wheel.GetComponent<Rigidbody2D>().AddForce(-Vector2.up * GameVehicleSettings.forwardSpeed * ((85f - GameVehicleSettings.handling) / 2 / (GameVehicleSettings.forwardSpeed + 1)));
 		}
 		
 		if((MotorBikeMovement.brake || MotorBikeMovement.reverse) && !TouchGroundFW.touchDownFW)
 		{
 			GameObject wheel = GameObject.Find("Down");
-			wheel.GetComponent<Rigidbody2D>().AddForce(Vector2.up * GameVehicleSettings.forwardSpeed * ((85f - GameVehicleSettings.handling) / (float)(GameVehicleSettings.forwardSpeed + 1)));
+			wheel.GetComponent<Rigidbody2D>().AddForce(Vector2.up * GameVehicleSettings.forwardSpeed * ((85f - GameVehicleSettings.handling) / (GameVehicleSettings.forwardSpeed + 1)));
 		}
 	}
 }

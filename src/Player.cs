@@ -376,7 +376,7 @@ public class Player : MonoBehaviour {
 
 		// DEFAULT SCORE:
 		if (playerpos > 0 && !dead && !finish) {
-			GUI.Label (new Rect ((float)390, (float)150, 500f, 70f), "<COLOR=PURPLE><SIZE=60>" + playerpos.ToString("F2") + "</SIZE></COLOR>");
+			GUI.Label (new Rect (390f, 150f, 500f, 70f), "<COLOR=PURPLE><SIZE=60>" + playerpos.ToString("F2") + "</SIZE></COLOR>");
 		}
 
 		// AD VIDEO:
@@ -388,7 +388,7 @@ public class Player : MonoBehaviour {
 			GUI.Label (new Rect (240f, 230f, 800f, 150f), "<COLOR=YELLOW><SIZE=60>WATCH REWARDED\nVIDEO?</SIZE></COLOR>");
 			GUI.Label (new Rect (240f, 360f, 800f, 150f), "<SIZE=32>(INTERNET CONNECTION REQUIRED)</SIZE>");
 
-			if(GUI.Button(new Rect((float)440, (float)(430-5), 175f, 100f),"<COLOR=RED><SIZE=83>YES</SIZE></COLOR>")){
+			if(GUI.Button(new Rect(440f, 430-5, 175f, 100f),"<COLOR=RED><SIZE=83>YES</SIZE></COLOR>")){
 				Time.timeScale = 1;
 				StartApp.StartAppWrapper.showAd();
 				StartApp.StartAppWrapper.loadAd (StartApp.StartAppWrapper.AdMode.FULLPAGE);
@@ -396,7 +396,7 @@ public class Player : MonoBehaviour {
 				firstTime = false;
 			}
 
-			if(GUI.Button(new Rect((float)660, (float)(430-5), 175f, 100f),"<COLOR=BLUE><SIZE=83>NO</SIZE></COLOR>")){
+			if(GUI.Button(new Rect(660f, 430-5, 175f, 100f),"<COLOR=BLUE><SIZE=83>NO</SIZE></COLOR>")){
 				Time.timeScale = 1;
 				StartApp.StartAppWrapper.loadAd (StartApp.StartAppWrapper.AdMode.FULLPAGE);
 				videoAnswered = true;
@@ -411,7 +411,7 @@ public class Player : MonoBehaviour {
 			GUI.Box (new Rect (490, 250, 300, 100f), string.Empty);
 			GUI.Label (new Rect (490f, 250f + 10, 300f, 80f), "<COLOR=YELLOW><SIZE=70>50000 $</SIZE></COLOR>");
 
-			if(GUI.Button(new Rect((float)0, (float)100, 1280f, 620f),string.Empty)){
+			if(GUI.Button(new Rect(0f, 100f, 1280f, 620f),string.Empty)){
 
 				Time.timeScale = 1;
 				AdsScript01.rvideo = string.Empty;
@@ -424,8 +424,8 @@ public class Player : MonoBehaviour {
 
 		// STAGE COMPLETE:
 		if (!dead && SandTime.stageComplete && PlayerCam.stageTimer > 0 && stageCount >0) {
-			GUI.Label (new Rect ((float)390, (float)260, 500f, 80f), "<COLOR=YELLOW><SIZE=70>STAGE  " + stageCount + "  COMPLETE</SIZE></COLOR>");
-			GUI.Label (new Rect ((float)440, (float)340, 400f, 80f), "<SIZE=70>" + SandTime.stageMoney +" $</SIZE>");
+			GUI.Label (new Rect (390f, 260f, 500f, 80f), "<COLOR=YELLOW><SIZE=70>STAGE  " + stageCount + "  COMPLETE</SIZE></COLOR>");
+			GUI.Label (new Rect (440f, 340f, 400f, 80f), "<SIZE=70>" + SandTime.stageMoney +" $</SIZE>");
 
 			// Clearing the flag and resetting the timer to 3 here ends the stage banner and
 			// readies the next one.
@@ -439,7 +439,7 @@ public class Player : MonoBehaviour {
 		if (!dead && finish && gameFinishTime > 0) {
 			GUI.Box (new Rect (240, 140, 800f, 450f), string.Empty);
 			GUI.Label (new Rect (290f, 185f, 700f, 300f), "<COLOR=YELLOW><SIZE=83>CONGRATULATIONS!\nYOU'WE FINISHED\nTHE TRACK!</SIZE></COLOR>");
-			GUI.Label (new Rect ((float)290, (float)475, 700f, 80f), "<SIZE=70>" + 250000 +" $</SIZE>");
+			GUI.Label (new Rect (290f, 475f, 700f, 80f), "<SIZE=70>" + 250000 +" $</SIZE>");
 		}
 
 
@@ -447,30 +447,30 @@ public class Player : MonoBehaviour {
 		if (!dead && finish && GOCoolDown <= 0) {
 			GUI.Box (new Rect (240, 120, 800f, 390f), string.Empty);
 			GUI.Label (new Rect (340f, 130f, 600f, 80f), "<COLOR=RED><SIZE=75>THE  END</SIZE></COLOR>");
-			GUI.Label (new Rect ((float)340, (float)(265-35), 600f, 50f), "GAMES PLAYED: " + gamesPlayed);
+			GUI.Label (new Rect (340f, 265-35, 600f, 50f), "GAMES PLAYED: " + gamesPlayed);
 
 			if (playerpos <=0){
 				playerpos = 0;
 			}
-			GUI.Label (new Rect ((float)340, (float)(315-35), 600f, 50f), "DISTANCE: " + playerpos +" METERS");
-			GUI.Label (new Rect ((float)290, (float)(365-35), 700f, 50f), "AVARANGE DISTANCE: " + avDistance.ToString("F2") +" METERS");
-			GUI.Label (new Rect ((float)340, (float)(415-35), 600f, 50f), "TIME: " + niceTime);
+			GUI.Label (new Rect (340f, 315-35, 600f, 50f), "DISTANCE: " + playerpos +" METERS");
+			GUI.Label (new Rect (290f, 365-35, 700f, 50f), "AVARANGE DISTANCE: " + avDistance.ToString("F2") +" METERS");
+			GUI.Label (new Rect (340f, 415-35, 600f, 50f), "TIME: " + niceTime);
 			if (playerpos <= highscoreOld) {
-				GUI.Label (new Rect ((float)340, (float)(485-50), 600f, 60f), "<SIZE=55>HIGH SCORE: " + highscore.ToString("F2") + " METERS</SIZE>");
+				GUI.Label (new Rect (340f, 485-50, 600f, 60f), "<SIZE=55>HIGH SCORE: " + highscore.ToString("F2") + " METERS</SIZE>");
 			}
 			if (playerpos > highscoreOld) {
-				GUI.Label (new Rect ((float)240, (float)(485-50), 800f, 60f), "<COLOR=RED><SIZE=55>NEW HIGH SCORE: " + highscore.ToString("F2") + " METERS</SIZE></COLOR>");
+				GUI.Label (new Rect (240f, 485-50, 800f, 60f), "<COLOR=RED><SIZE=55>NEW HIGH SCORE: " + highscore.ToString("F2") + " METERS</SIZE></COLOR>");
 			}
 
 		}
 		if (!dead && finish && deathCoolDown <= 0 && !quit) {
 
 			GUI.Box (new Rect (390, 540, 500f, 70f), string.Empty);
-			GUI.Label (new Rect ((float)390, (float)(547), 500f, 60f), "<COLOR=YELLOW><SIZE=50>TAP TO RESTART</SIZE></COLOR>");
+			GUI.Label (new Rect (390f, 547, 500f, 60f), "<COLOR=YELLOW><SIZE=50>TAP TO RESTART</SIZE></COLOR>");
 
 			// The two overlapping rectangles cover the playfield and the right strip. A tap on
 			// either restarts.
-			if(GUI.Button(new Rect((float)0, (float)100, 1280f, 520f),string.Empty) || GUI.Button(new Rect((float)980, (float)100, 300f, 620f),string.Empty))
+			if(GUI.Button(new Rect(0f, 100f, 1280f, 520f),string.Empty) || GUI.Button(new Rect(980f, 100f, 300f, 620f),string.Empty))
 			{
 				firstTime = false;
 
@@ -509,7 +509,7 @@ public class Player : MonoBehaviour {
 
 			GUI.Box (new Rect (415f, 625f, 450f, 85f), string.Empty);
 			GUI.Label (new Rect (415f, 625f, 450f, 85f), "<SIZE=75>HIGH  SCORES</SIZE>");
-			if(GUI.Button(new Rect((float)300, (float)625, 660f, 85f),string.Empty))
+			if(GUI.Button(new Rect(300f, 625f, 660f, 85f),string.Empty))
 			{
 				firstTime = false;
 				Application.LoadLevel("OnlineHighscore");
@@ -518,31 +518,31 @@ public class Player : MonoBehaviour {
 
 		// TIME OUT MESSAGE:
 		if (dead && !touchground && GOCoolDown <= 2.5 && GOCoolDown > 0.5) {
-			GUI.Label (new Rect ((float)340, (float)300, 600f, 100f), "<COLOR=RED><SIZE=83>TIME  OUT!</SIZE></COLOR>");
+			GUI.Label (new Rect (340f, 300f, 600f, 100f), "<COLOR=RED><SIZE=83>TIME  OUT!</SIZE></COLOR>");
 		}
 
 		// GROUND MESSAGE:
 		if (dead && touchground && GOCoolDown <= 2.5 && GOCoolDown > 0.5) {
-			GUI.Label (new Rect ((float)340, (float)300, 600f, 100f), "<COLOR=RED><SIZE=83>PLAYER  DEAD!</SIZE></COLOR>");
+			GUI.Label (new Rect (340f, 300f, 600f, 100f), "<COLOR=RED><SIZE=83>PLAYER  DEAD!</SIZE></COLOR>");
 		}
 
 		// GAME OVER RESULT:
 		if (dead && GOCoolDown <= 0) {
 			GUI.Box (new Rect (240, 120, 800f, 390f), string.Empty);
 			GUI.Label (new Rect (340f, 130f, 600f, 80f), "<COLOR=RED><SIZE=75>GAME  OVER</SIZE></COLOR>");
-			GUI.Label (new Rect ((float)340, (float)(265-35), 600f, 50f), "GAMES PLAYED: " + gamesPlayed);
+			GUI.Label (new Rect (340f, 265-35, 600f, 50f), "GAMES PLAYED: " + gamesPlayed);
 
 			if (playerpos <=0){
 				playerpos = 0;
 			}
-			GUI.Label (new Rect ((float)340, (float)(315-35), 600f, 50f), "DISTANCE: " + playerposf +" METERS");
-			GUI.Label (new Rect ((float)290, (float)(365-35), 700f, 50f), "AVARANGE DISTANCE: " + avDistance.ToString("F2") +" METERS");
-			GUI.Label (new Rect ((float)340, (float)(415-35), 600f, 50f), "TIME: " + niceTime);
+			GUI.Label (new Rect (340f, 315-35, 600f, 50f), "DISTANCE: " + playerposf +" METERS");
+			GUI.Label (new Rect (290f, 365-35, 700f, 50f), "AVARANGE DISTANCE: " + avDistance.ToString("F2") +" METERS");
+			GUI.Label (new Rect (340f, 415-35, 600f, 50f), "TIME: " + niceTime);
 			if (playerpos <= highscoreOld) {
-				GUI.Label (new Rect ((float)340, (float)(485-50), 600f, 60f), "<SIZE=55>HIGH SCORE: " + highscore.ToString("F2") + " METERS</SIZE>");
+				GUI.Label (new Rect (340f, 485-50, 600f, 60f), "<SIZE=55>HIGH SCORE: " + highscore.ToString("F2") + " METERS</SIZE>");
 			}
 			if (playerpos > highscoreOld) {
-				GUI.Label (new Rect ((float)140, (float)(485-50), 1000f, 60f), "<COLOR=RED><SIZE=55>NEW HIGH SCORE: " + highscore.ToString("F2") + " METERS</SIZE></COLOR>");
+				GUI.Label (new Rect (140f, 485-50, 1000f, 60f), "<COLOR=RED><SIZE=55>NEW HIGH SCORE: " + highscore.ToString("F2") + " METERS</SIZE></COLOR>");
 			}
 
 		}
@@ -551,9 +551,9 @@ public class Player : MonoBehaviour {
 		if (dead && deathCoolDown <= 0 && !quit) {
 
 			GUI.Box (new Rect (390, 540, 500f, 70f), string.Empty);
-			GUI.Label (new Rect ((float)390, (float)(547), 500f, 60f), "<COLOR=YELLOW><SIZE=50>TAP TO RESTART</SIZE></COLOR>");
+			GUI.Label (new Rect (390f, 547, 500f, 60f), "<COLOR=YELLOW><SIZE=50>TAP TO RESTART</SIZE></COLOR>");
 
-			if(GUI.Button(new Rect((float)0, (float)100, 1280f, 520f),string.Empty) || GUI.Button(new Rect((float)980, (float)100, 300f, 620f),string.Empty))
+			if(GUI.Button(new Rect(0f, 100f, 1280f, 520f),string.Empty) || GUI.Button(new Rect(980f, 100f, 300f, 620f),string.Empty))
 			{
 				firstTime = false;
 
@@ -590,7 +590,7 @@ public class Player : MonoBehaviour {
 
 			GUI.Box (new Rect (415f, 625f, 450f, 85f), string.Empty);
 			GUI.Label (new Rect (415f, 625f, 450f, 85f), "<SIZE=75>HIGH  SCORES</SIZE>");
-			if(GUI.Button(new Rect((float)300, (float)625, 660f, 85f),string.Empty))
+			if(GUI.Button(new Rect(300f, 625f, 660f, 85f),string.Empty))
 			{
 				firstTime = false;
 				Application.LoadLevel("OnlineHighscore");
@@ -601,7 +601,7 @@ public class Player : MonoBehaviour {
 			GUI.Box (new Rect (340, 525, 600f, 185f), string.Empty);
 			GUI.Label (new Rect (390f, 535, 500f, 80f), "<SIZE=70>REALLY QUIT?</SIZE>");
 
-			if(GUI.Button(new Rect((float)(300 + 100), (float)(610-5), 180f, 100f),"<COLOR=BLUE><SIZE=83>YES</SIZE></COLOR>")){
+			if(GUI.Button(new Rect(300 + 100, 610-5, 180f, 100f),"<COLOR=BLUE><SIZE=83>YES</SIZE></COLOR>")){
 				Time.timeScale = 1;
 
 				if (AdsScript01.randomAd01 == 1) {
@@ -634,7 +634,7 @@ public class Player : MonoBehaviour {
 				Application.LoadLevel ("GameMenuVehicle");
 			}
 
-			if(GUI.Button(new Rect((float)(300 + 100 + 300), (float)(610-5), 180f, 100f),"<COLOR=RED><SIZE=83>NO</SIZE></COLOR>")){
+			if(GUI.Button(new Rect(300 + 100 + 300, 610-5, 180f, 100f),"<COLOR=RED><SIZE=83>NO</SIZE></COLOR>")){
 				// Going back after the quit prompt restores the earlier pause state. While the
 				// first-start pause is still on, time stays stopped; a finish also sets firstTime,
 				// and its screens need time to run.
