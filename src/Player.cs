@@ -297,9 +297,7 @@ public class Player : MonoBehaviour {
 
 		// Truncates to 2 decimals. Example: 123.4567 becomes 12345, then 123.45; the score is
 		// 12345.
-		playerpos100 = playerpos * 100f;
-		playerpos100f = (int)playerpos100;
-		playerposf = playerpos100f / 100f;
+		playerposf = (int)(playerpos * 100f) / 100f;
 		score = playerposf * 100f;
 
 		if (playerposf > highscore) {
@@ -344,8 +342,6 @@ public class Player : MonoBehaviour {
 	public static int stageCount;
 	float playerpos;
 	float playerposf;
-	float playerpos100;
-	float playerpos100f;
 	float highscore;
 	float highscoreOld;
 	float score;
