@@ -37,8 +37,8 @@ public class PlayerCam : MonoBehaviour
 	public static bool groundHit;
 	private bool playHit;
 
-	private bool nosOff;
-	public static float camMinPosX;
+	private bool nosActive;
+	public static float camPosX;
 	public static float camMaxPosX;
 
 	public UnityEngine.UI.Image Timer;
@@ -67,7 +67,7 @@ public class PlayerCam : MonoBehaviour
 		if(GameVehicleSettings.bikeType==4)
 			GameVehicleSettings.nosOn=MotorBikePurple.nosOnPurple;
 
-		nosOff=false;
+		nosActive=false;
 		camMaxPosX=0;
 		// At 0.02 per second, a full timer bar lasts 50 seconds.
 		decreaseAmountTime = 0.02f;
@@ -98,8 +98,7 @@ public class PlayerCam : MonoBehaviour
 
 		// Must run after Instantiate, because the spawned bike is what carries the Player tag. If
 		// nothing has that tag, reading .transform throws.
-		GameObject player_GO = GameObject.FindGameObjectWithTag("Player");
-        player = player_GO.transform;
+        player = GameObject.FindGameObjectWithTag("Player").transform;
 
         // Pembeda jarak kamera dengan player dalam sumbu x
         offsetX = transform.position.x - player.position.x;
@@ -141,7 +140,7 @@ public class PlayerCam : MonoBehaviour
             NOS.fillAmount = nosTime;
         }
 
-        if (!Player.dead && nosOff)
+        if (!Player.dead && nosActive)
 		{
             // nosOn doubles as the remaining boost seconds, so it counts down in real time
             // alongside the bar.
@@ -241,7 +240,7 @@ public class PlayerCam : MonoBehaviour
 		if (Input.GetKeyDown(KeyCode.N) && !Player.dead && !Player.finish && Time.timeScale==1 && GameVehicleSettings.nosOn>0)
 		{
 			nitrousOxide.Play();
-			nosOff = true;
+			nosActive = true;
 			// Release restores the bike's base speed instead of subtracting 50, which also clears
 			// boosts stacked from both key and button.
 			GameVehicleSettings.forwardSpeed += 50;
@@ -249,7 +248,7 @@ public class PlayerCam : MonoBehaviour
 		if (Input.GetKeyUp(KeyCode.N))
 		{
 			nitrousOxide.Stop();
-			nosOff = false;
+			nosActive = false;
 			if(GameVehicleSettings.bikeType==0)
 				GameVehicleSettings.forwardSpeed = MotorBikeBlack.forwardSpeedBlack;
 			if(GameVehicleSettings.bikeType==1)
@@ -279,14 +278,14 @@ public class PlayerCam : MonoBehaviour
             pos.x = player.position.x + offsetX;
             pos.y = player.position.y+.5f; // agar posisi kamera lebih ke atas
             transform.position = pos;
-			// Despite its name, camMinPosX holds the current camera x. camMaxPosX keeps the
-			// furthest x reached this run.
-			camMinPosX=pos.x;
-			if(camMinPosX>camMaxPosX)
-				camMaxPosX=camMinPosX;
+			// camPosX holds the current camera x, and camMaxPosX keeps the furthest x reached this
+			// run.
+			camPosX=pos.x;
+			if(camPosX>camMaxPosX)
+				camMaxPosX=camPosX;
 			// Detach Stop when the camera drops more than 11 units behind its furthest point, or
 			// the player is near the start.
-			if(camMinPosX<camMaxPosX-11 || player.position.x<2.5f)
+			if(camPosX<camMaxPosX-11 || player.position.x<2.5f)
 				Stop.parent=null;
 			// Re-attach Stop 5 units behind the camera once it is back within 11 units of its
 			// furthest point and the player is past x 11.
@@ -390,7 +389,7 @@ public class PlayerCam : MonoBehaviour
         if (!Player.dead && !Player.finish && Time.timeScale == 1 && GameVehicleSettings.nosOn > 0)
         {
 			nitrousOxide.Play();
-			nosOff = true;
+			nosActive = true;
 			GameVehicleSettings.forwardSpeed += 50;
 		}
 		// Pressing with an empty tank silences the nitro sound.
@@ -403,7 +402,7 @@ public class PlayerCam : MonoBehaviour
 	public void NosOff()
     {
 		nitrousOxide.Stop();
-		nosOff = false;
+		nosActive = false;
 		if (GameVehicleSettings.bikeType == 0)
 			GameVehicleSettings.forwardSpeed = MotorBikeBlack.forwardSpeedBlack;
 		if (GameVehicleSettings.bikeType == 1)
