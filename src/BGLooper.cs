@@ -10,8 +10,8 @@ private int tracknum;
 private int tracknumOld;
 	
 float y = 0;
-float y1 = 0f;
-float yST = 0f;
+float pieceY = 0f;
+float pickupOffsetY = 0f;
 private int numBGPanels = 12;
 	
 public GameObject Track00Prefab;
@@ -28,12 +28,12 @@ public GameObject FinishPrefab;
 public GameObject[] tracks;
 Vector3 pos;
 	
-float b = 100f;
+float nextPickupX = 100f;
 	
 void Start() {
 		
 	int x = -6;
-	b = 100;
+	nextPickupX = 100;
 		
 	// Initial 13 pieces run x = -4 to 20 in steps of 2; pieces at x <= 6 are forced flat (type 2)
 	// to give a level start.
@@ -553,62 +553,63 @@ void OnTriggerEnter2D(Collider2D collider)
 		if(tracknum == 0) 
 		{
 		Instantiate (Track00Prefab, new Vector3(pos.x,0.24f+y,-1), Quaternion.identity);
-		// y1 is the placed piece's centre height, used below to put the time pickup above it.
-		y1 = 0.24f+y;
+		// pieceY is the placed piece's centre height, used below to put the time pickup above it.
+		pieceY = 0.24f+y;
 		}
 		
 		if(tracknum == 1) 
 		{		
 		Instantiate (Track01Prefab, new Vector3(pos.x,0.37f+y,-1), Quaternion.identity);
-		y1 = 0.37f+y;
+		pieceY = 0.37f+y;
 		}
 		
 		if(tracknum == 2) 
 		{		
 		Instantiate (Track02Prefab, new Vector3(pos.x,0+y,-1), Quaternion.identity);
-		y1 = 0+y;
+		pieceY = 0+y;
 		}
 		
 		if(tracknum == 3) 
 		{		
 		Instantiate (Track03Prefab, new Vector3(pos.x,-0.545f+y,-1), Quaternion.identity);
-		y1 = -0.53f+y;
+		pieceY = -0.53f+y;
 		}
 		
 		if(tracknum == 4) 
 		{		
 		Instantiate (Track04Prefab, new Vector3(pos.x,-0.24f+y,-1), Quaternion.identity);
-		y1 = -0.24f+y;
+		pieceY = -0.24f+y;
 		}
 		
 		if(tracknum == 5) 
 		{		
 		Instantiate (Track05Prefab, new Vector3(pos.x,0.575f+y,-1), Quaternion.identity);
-		y1 = 0.53f+y;
+		pieceY = 0.53f+y;
 		}
 		
 		if(tracknum == 6) 
 		{		
 		Instantiate (Track06Prefab, new Vector3(pos.x,-0.37f+y,-1), Quaternion.identity);
-		y1 = -0.37f+y;
+		pieceY = -0.37f+y;
 		}
 		
 		
-		// b starts at 100 and steps by 100, so one time pickup appears every 100 units of track.
-		if(pos.x == b)
+		// nextPickupX starts at 100 and steps by 100, so one time pickup appears every 100 units of
+		// track.
+		if(pos.x == nextPickupX)
 		{
-		if(tracknum == 0) {yST = 0.18f;}
-		if(tracknum == 1) {yST = 0.32f;}
-		if(tracknum == 3) {yST = -0.5f;}
-		if(tracknum == 4) {yST = -0.18f;}
-		if(tracknum == 5) {yST = 0.5f;}
-		if(tracknum == 6) {yST = -0.32f;}
+		if(tracknum == 0) {pickupOffsetY = 0.18f;}
+		if(tracknum == 1) {pickupOffsetY = 0.32f;}
+		if(tracknum == 3) {pickupOffsetY = -0.5f;}
+		if(tracknum == 4) {pickupOffsetY = -0.18f;}
+		if(tracknum == 5) {pickupOffsetY = 0.5f;}
+		if(tracknum == 6) {pickupOffsetY = -0.32f;}
 		
 		// Pickup sits 0.75 right of the piece and 3.3 above it, plus a per-type offset following
 		// the slope.
-		Instantiate (SandTimePrefab, new Vector3(pos.x+0.75f,y1+3.3f+yST,-1), Quaternion.identity);
-		b += 100f;
-		yST = 0 ;	        
+		Instantiate (SandTimePrefab, new Vector3(pos.x+0.75f,pieceY+3.3f+pickupOffsetY,-1), Quaternion.identity);
+		nextPickupX += 100f;
+		pickupOffsetY = 0 ;	        
 		}          
 		
 	}
@@ -617,17 +618,17 @@ void OnTriggerEnter2D(Collider2D collider)
 		{
 			// Finish height is the end of the last piece: its full rise added to y, e.g. type 5
 			// ends 1.11 above y.
-			if(tracknum == 0) {y1 = 0.48f+y;}
-			if(tracknum == 1) {y1 = 0.74f+y;}
-			if(tracknum == 2) {y1 = 0+y;}
-			if(tracknum == 3) {y1 = -1.11f+y;}
-			if(tracknum == 4) {y1 = -0.48f+y;}
-			if(tracknum == 5) {y1 = 1.11f+y;}
-			if(tracknum == 6) {y1 = -0.74f+y;}
+			if(tracknum == 0) {pieceY = 0.48f+y;}
+			if(tracknum == 1) {pieceY = 0.74f+y;}
+			if(tracknum == 2) {pieceY = 0+y;}
+			if(tracknum == 3) {pieceY = -1.11f+y;}
+			if(tracknum == 4) {pieceY = -0.48f+y;}
+			if(tracknum == 5) {pieceY = 1.11f+y;}
+			if(tracknum == 6) {pieceY = -0.74f+y;}
 		
 		// Finish is placed 7 units past the last piece.
 		pos.x += 7;
 			
-		Instantiate (FinishPrefab, new Vector3(pos.x,y1,-1), Quaternion.identity);
+		Instantiate (FinishPrefab, new Vector3(pos.x,pieceY,-1), Quaternion.identity);
 		}
 }
