@@ -8,7 +8,7 @@ public class DisplayHighscores : MonoBehaviour
 
     Highscores highscoresManager;	//Reference to highscores component
 	public InputField notInTOP;
-	bool notInList;
+	bool inList;
 
 	// Use this for initialization
 	void Start () 
@@ -27,7 +27,7 @@ public class DisplayHighscores : MonoBehaviour
     public void OnHighscoresDownloaded(Highscore[] highscoreList)
     {
 		// Reset per download so the "not in TOP" message is recomputed from each fresh list.
-		notInList = false;
+		inList = false;
         // Cycle through all fields.
         for (int i = 0; i < highscoreFields.Length; i++)
         {
@@ -63,15 +63,15 @@ public class DisplayHighscores : MonoBehaviour
 				}
 				
 				// Own entries are stored with a "< " prefix; the message is set until a matching
-				// row is found and notInList stops further changes.
-				if(highscoreList[i].username != "< " + GameNameSettings.username && !notInList)
+				// row is found and inList stops further changes.
+				if(highscoreList[i].username != "< " + GameNameSettings.username && !inList)
 					{
 					   notInTOP.text = GameNameSettings.username + " you're not in TOP 100 list.";	
 					}
 
-				if(highscoreList[i].username == "< " + GameNameSettings.username && !notInList)
+				if(highscoreList[i].username == "< " + GameNameSettings.username && !inList)
 					{
-						notInList = true;
+						inList = true;
 					   notInTOP.text = string.Empty;	
 					}   
             }
