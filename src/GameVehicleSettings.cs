@@ -16,8 +16,8 @@ public class GameVehicleSettings : MonoBehaviour {
     private int bttnDistance;
     private int minButtonNum;
 
-    private int p = 0;
-    private int pOld = 0;
+    private int buttonPos = 0;
+    private int buttonPosOld = 0;
     public static int bikeType = 0;
     public static int forwardSpeed;
     public static int handling;
@@ -29,20 +29,19 @@ public class GameVehicleSettings : MonoBehaviour {
 
     // Use this for initialization
     void Start () {
-        p = PlayerPrefs.GetInt ("NewPos", p);
+        buttonPos = PlayerPrefs.GetInt ("NewPos", buttonPos);
         // The stored offset must be one of the button positions from 0 to 2880. Anything else
         // resets to the first bike.
-        if (p < 0 || p > 2880)
+        if (buttonPos < 0 || buttonPos > 2880)
         {
-            p = 0;
+            buttonPos = 0;
         }
-        pOld = p;
-        int bttnLenght = bttn.Length;
-        distance = new float[bttnLenght];
+        buttonPosOld = buttonPos;
+        distance = new float[bttn.Length];
         // Button spacing is measured between buttons 1 and 2, so at least three buttons are
         // needed. The snap target is the button index times this spacing, negated.
         bttnDistance = (int)Mathf.Abs(bttn[2].GetComponent<RectTransform>().anchoredPosition.x-bttn[1].GetComponent<RectTransform>().anchoredPosition.x);
-        panel.GetComponent<RectTransform>().transform.position = new Vector2(-p,0f);
+        panel.GetComponent<RectTransform>().transform.position = new Vector2(-buttonPos,0f);
         bikeType = PlayerPrefs.GetInt("BikeType", bikeType);
         if (bikeType < 0 || bikeType > 4)
         {
@@ -91,35 +90,35 @@ public class GameVehicleSettings : MonoBehaviour {
             if(minDistance == distance[a])
             {
                 minButtonNum = a;
-                p = (int)bttn[a].GetComponent<RectTransform>().anchoredPosition.x;
+                buttonPos = (int)bttn[a].GetComponent<RectTransform>().anchoredPosition.x;
                 // Bike type and position are stored only when the nearest button changes.
                 // Positions in 720 steps map to types 0 to 4; other positions keep the previous
                 // type.
-                if(pOld != p)
+                if(buttonPosOld != buttonPos)
                 {
-                    pOld = p;
-                    if(p == 0)
+                    buttonPosOld = buttonPos;
+                    if(buttonPos == 0)
                     {
                         bikeType = 0;
                     }
-                    if (p == 720)
+                    if (buttonPos == 720)
                     {
                         bikeType = 1;
                     }
-                    if (p == 1440)
+                    if (buttonPos == 1440)
                     {
                         bikeType = 2;
                     }
-                    if (p == 2160)
+                    if (buttonPos == 2160)
                     {
                         bikeType = 3;
                     }
-                    if (p == 2880)
+                    if (buttonPos == 2880)
                     {
                         bikeType = 4;
                     }
                     PlayerPrefs.SetInt("BikeType", bikeType);
-                    PlayerPrefs.SetInt("NewPos", p);
+                    PlayerPrefs.SetInt("NewPos", buttonPos);
                 }
             }
         }
